@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Triggers the turn-begin behaviour of damage-on-turn and defense-on-turn modifiers at once.
+/// </summary>
+public class ApplyAllTurnModifiersEffect : CardEffect
+{
+    public override void DoFX(CombatInstance currentCombat, Card card)
+    {
+        foreach (CombatModifier thisModifier in currentCombat.GetAllActiveModifiers())
+        {
+            // The first test compares against DamageOnTurnEffect but casts to
+            // DamageOnTurnModifier; the types are matched exactly, so subclasses are skipped.
+            if (thisModifier.GetType() == new DamageOnTurnEffect(new NumeralValue(1)).GetType())
+            {
+                ((DamageOnTurnModifier)thisModifier).OnTurnBegin(currentCombat);
+            }
+            if (thisModifier.GetType() == new AddDefenseOnTurnModifier((new NumeralValue(1))).GetType())
+            {
+                ((AddDefenseOnTurnModifier)thisModifier).OnTurnBegin(currentCombat);
+            }
+        }
+    }
+
+    public override string GetText(CombatInstance currentCombat, Card card)
+    {
+        return GetText(card);
+    }
+
+    public override string GetText(Card card)
+    {
+        return "Aply All 'Damage on Turn' and 'Defense on Turn' Effects";
+    }
+
+    public override bool RequiresTarget()
+    {
+        return false;
+    }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// The card categories a card can belong to.
+/// </summary>
+public enum CardType
+{
+    Attack,
+    Skill,
+    Power,
+    Status,
+}

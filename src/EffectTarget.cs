@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no data.
+/// </summary>
+public class EffectTarget
+{
+    public EffectTarget()
+    {
+
+    }
+}

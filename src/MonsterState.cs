@@ -1,0 +1,9 @@
+/// <summary>
+/// Phases a monster moves through during its turn.
+/// </summary>
+public enum MonsterState
+{
+    Blocked,
+    PickingTarget,
+    Acting,
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Lets the player pick a hand card that stays in hand after the turn.
+/// </summary>
+public class PickACardAndGiveTimelessModifier : CombatModifier
+{
+    public override void OnCombatBegin(CombatInstance combatInstance)
+    {
+        List<Card> options = new List<Card>();
+        options.AddRange(combatInstance.PlayerHand);
+        // The currently selected card is left out of the options.
+        options.Remove(combatInstance.player.Controller.combatController.SelectedCard);
+        // With no options no modal opens, since the wait below would never end.
+        if(options.Count == 0) { return; }
+        // The modal is opened through the main thread job queue while this thread waits for the
+        // choice.
+        UnityMainThread.wkr.AddJob(()=>{combatInstance.Controller.InitializeModal(options);});
+        // Polls every 50 ms and blocks the calling thread until a selection is made, so it must
+        // not run on the Unity main thread.
+        while(combatInstance.ModalSelection == null){
+            System.Threading.Tasks.Task.Delay(50).Wait();
+        }
+        combatInstance.ModalSelection.SetAfterTurnBehavior(new KeepInHandAfterTurnBehavior());
+        // Clears the selection so a later modal waits for a new choice.
+        combatInstance.ModalSelection = null;
+    }
+}

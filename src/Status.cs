@@ -1,0 +1,9 @@
+/// <summary>
+/// Status conditions that can be applied.
+/// </summary>
+public enum Status
+{
+    Weak,
+    Vulnerable,
+    TicTac,
+}

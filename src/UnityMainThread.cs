@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+/// <summary>
+/// Lets other threads hand work to Unity's main thread. wkr points at the last instance to wake.
+/// </summary>
+internal class UnityMainThread : MonoBehaviour
+{
+    private Queue<Action> jobs = new Queue<Action>();
+    internal static UnityMainThread wkr;
+    private void Awake()
+    {
+        wkr = this;
+    }
+
+    void Update()
+    {
+        // Drains the whole queue each frame. Jobs added by a running job also run in that same
+        // frame.
+        while(jobs.Count > 0)
+            jobs.Dequeue().Invoke();
+    }
+
+    internal void AddJob(Action newJob)
+    {
+        jobs.Enqueue(newJob);
+    }
+
+}
