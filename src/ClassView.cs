@@ -47,12 +47,12 @@ public class ClassView : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
     }
 
     /// <summary>
-    /// Only the clicked state shows a blue outline; any other state hides it.
+    /// Only the Selected state shows a blue outline; any other state hides it.
     /// </summary>
     public void SetNewState(ClassViewState _state)
     {
         CurrentState = _state;
-        if(CurrentState == ClassViewState.clicked)
+        if(CurrentState == ClassViewState.Selected)
         {
 
             GetComponent<Outline>().enabled = true;
