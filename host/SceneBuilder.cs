@@ -20,7 +20,7 @@ public static class SceneBuilder
         RunController run = game.AddComponent<RunController>();
         RewardController reward = game.AddComponent<RewardController>();
         ClassSelectionController classSelection = game.AddComponent<ClassSelectionController>();
-        game.AddComponent<SaveController>();
+        game.AddComponent<SaveController>().RunServerAddress = "http://127.0.0.1:3000/new-run";
         RemoveCardController removal = game.AddComponent<RemoveCardController>();
         game.AddComponent<UnityMainThread>();
 

@@ -90,6 +90,8 @@ public class GameController : MonoBehaviour {
 		//the rows everytime I want to play the game from a different point (for convenience purposes)
 		//for development, but whatever. I'll figure out a better way later.
 		combatController.CombatPanel.SetActive(false);
+		// A run that ended in combat leaves no combat behind for the E key to play on.
+		combatController.OnCombat = false;
 		// The panels are hidden before the class selector opens. StartGame is also called from
 		// PlayerDied to start a new run, so it must work more than once.
 		rewardController.RewardPanel.SetActive(false);

@@ -13,6 +13,11 @@ public class SaveController : MonoBehaviour
     private SaveData ThisData;
     private string DataPath;
 
+    /// <summary>
+    /// Where SaveGameData posts each run outside the editor.
+    /// </summary>
+    public string RunServerAddress = "http://203.0.113.10:3000/new-run";
+
     private void Awake()
     {
         Controller = GetComponent<GameController>();
@@ -90,7 +95,7 @@ public class SaveController : MonoBehaviour
         // Posting is skipped inside the editor. The request is not awaited for its result, so a
         // failed post does not affect the local save.
         if(!Application.isEditor)
-            StartCoroutine(PostRequest("http://203.0.113.10:3000/new-run", JsonUtility.ToJson(runData)));
+            StartCoroutine(PostRequest(RunServerAddress, JsonUtility.ToJson(runData)));
     }
 
     /// <summary>
