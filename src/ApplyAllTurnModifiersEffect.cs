@@ -9,9 +9,8 @@ public class ApplyAllTurnModifiersEffect : CardEffect
     {
         foreach (CombatModifier thisModifier in currentCombat.GetAllActiveModifiers())
         {
-            // The first test compares against DamageOnTurnEffect but casts to
-            // DamageOnTurnModifier; the types are matched exactly, so subclasses are skipped.
-            if (thisModifier.GetType() == new DamageOnTurnEffect(new NumeralValue(1)).GetType())
+            // The types are matched exactly, so subclasses are skipped.
+            if (thisModifier.GetType() == new DamageOnTurnModifier(new NumeralValue(1)).GetType())
             {
                 ((DamageOnTurnModifier)thisModifier).OnTurnBegin(currentCombat);
             }

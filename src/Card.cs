@@ -160,15 +160,16 @@ public class Card : GameComponent
     }
 
     /// <summary>
-    /// Modifier effects are appended after the card's own effects, in GetAllModifiers order. Prefix
-    /// effects therefore appear twice: once from the constructor and once from the prefix modifier.
+    /// Modifier effects are appended after the card's own effects, in GetAllModifiers order. The
+    /// prefix's effects are already among the card's own, from the constructor, so they are not
+    /// added again.
     /// </summary>
     public CardEffect[] GetCardEffects(CombatInstance combatInstance)
     {
         List<CardEffect> list = new List<CardEffect>(CardEffects);
         foreach (CardModifier cardModifier in GetAllModifiers(combatInstance))
         {
-            list.AddRange(cardModifier.AddEffects());
+            if (cardModifier != PrefixModifier) { list.AddRange(cardModifier.AddEffects()); }
         }
         return list.ToArray();
     }

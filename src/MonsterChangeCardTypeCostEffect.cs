@@ -6,8 +6,9 @@ public class MonsterChangeCardTypeCostEffect : MonsterEffect
 	CardType ThisType;
 	public override void DoFX(CombatInstance combatInstance, Monster this_monster)
 	{
-		// Queued, so the cost change applies from the player's next turn.
-		combatInstance.GlobalQueuedCardModifiers.Add(new AddOrRemoveTypeCostCardModifier(ChangeAmount, ThisType));
+		// Monsters act at the end of the player's turn, so the change applies from the player's
+		// next turn, for the rest of the combat.
+		combatInstance.GlobalCardModifiers.Add(new AddOrRemoveTypeCostCardModifier(ChangeAmount, ThisType));
     }
     public override string GetIntention(Monster this_monster)
     {

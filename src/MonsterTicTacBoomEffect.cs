@@ -9,7 +9,7 @@ public class MonsterTicTacBoomEffect : MonsterEffect
 		{
 			if(!should_flag) { break; }
 			// Adds a bomb only when the check finds none already on this monster.
-			if (this_monster.GetStatus()[i].GetType().Equals(Status.TicTac))
+			if (this_monster.GetStatus()[i].GetType().Equals(typeof(TicTacBoomModifier)))
 			{
 				should_flag = false;
 			}

@@ -123,6 +123,17 @@ public sealed class Session
     }
 
     /// <summary>
+    /// Puts a new card of that id into the hand and shows it.
+    /// </summary>
+    public Card GiveCard(int id, CardPrefixModifier prefix = null)
+    {
+        Card card = new Card(Get<CardDataController>().GetCardById(id), prefix);
+        Combat.PlayerHand.Add(card);
+        Get<CombatController>().RefreshCombatState();
+        return card;
+    }
+
+    /// <summary>
     /// An attack in hand that the action points pay for, or null.
     /// </summary>
     public Card Affordable(int minimumCost = 0)
