@@ -43,9 +43,10 @@ public class CombatInstance
         player.SetDefaultAP();
         PlayerDeck = _player.GetPlayerDeck();
         PlayerDeck.ResetDeck();
-        // Modifiers see a shuffled deck in OnCombatBegin, and it is shuffled before the opening
-        // hand is drawn.
+        // The deck is shuffled and the opening hand drawn before OnCombatBegin, so modifiers see
+        // the hand.
         ShuffleDeck();
+        DrawCards(player.GetHandSize());
 
         //combat modifiers start
         foreach (CombatModifier m in GetAllActiveModifiers())
@@ -53,7 +54,6 @@ public class CombatInstance
             m.OnCombatBegin(this);
         }
         //combat modifiers end
-        DrawCards(player.GetHandSize());
         // Integer division already floors, so each full ten rounds gives one stack of +1 attack
         // and +1 defense per monster. Round 25 gives two stacks, and rounds 0 to 9 give none.
         int howManyBuffs = Mathf.FloorToInt(CurrentRound / 10);

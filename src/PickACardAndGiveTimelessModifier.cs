@@ -14,16 +14,18 @@ public class PickACardAndGiveTimelessModifier : CombatModifier
         options.Remove(combatInstance.player.Controller.combatController.SelectedCard);
         // With no options no modal opens, since the wait below would never end.
         if(options.Count == 0) { return; }
-        // The modal is opened through the main thread job queue while this thread waits for the
-        // choice.
+        // The modal is opened through the main thread job queue while a worker thread waits for
+        // the choice.
         UnityMainThread.wkr.AddJob(()=>{combatInstance.Controller.InitializeModal(options);});
-        // Polls every 50 ms and blocks the calling thread until a selection is made, so it must
-        // not run on the Unity main thread.
+        // Combat begins on the Unity main thread, which must go on to run the modal, so the wait
+        // runs off it, as card effects do through CardEffect.OnPlay. It polls every 50 ms.
+        System.Threading.Tasks.Task.Run(() => {
         while(combatInstance.ModalSelection == null){
             System.Threading.Tasks.Task.Delay(50).Wait();
         }
         combatInstance.ModalSelection.SetAfterTurnBehavior(new KeepInHandAfterTurnBehavior());
         // Clears the selection so a later modal waits for a new choice.
         combatInstance.ModalSelection = null;
+        });
     }
 }
