@@ -174,9 +174,7 @@ public class CardView : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 
         if (GetComponentInParent<DragView>() != null)
         {
-            // This calls OnBeginDrag, not OnDrag, so the horizontal container's last position is
-            // reset on every move and its children never scroll.
-            GetComponentInParent<DragView>().OnBeginDrag(eventData);
+            GetComponentInParent<DragView>().OnDrag(eventData);
         }
 
         if(Dragable && cursor != null)

@@ -12,6 +12,7 @@ public class PickCardModalManager : CardViewManager
     public void InitializePickModal(List<Card> CardOptions, CombatInstance combatInstance)
     {
         CurrentCombat = combatInstance;
+        SelectedCard = null;
 
         // Views from the previous opening are removed before the new options are built.
         foreach (CardObject cardObject in PickOptions)

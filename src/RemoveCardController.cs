@@ -25,6 +25,7 @@ public class RemoveCardController : MonoBehaviour
     public void InitializeCardRemoval()
     {
         RemovalPanel.SetActive(true);
+        SelectedCard = null;
         foreach(CardObject co in cardObjects)
         {
             co.cardView.RemoveView();

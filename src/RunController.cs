@@ -133,6 +133,7 @@ public class RunController : MonoBehaviour
         CurrentSceneNum++;
         RoundCounter.text = "Round " + CurrentSceneNum;
         EventIndex = 0;
+        SelectedScene = null;
         List<GameScene> newScenes = new List<GameScene>();
         newScenes.Add(GetNextScene());
         // Rounds 7, 14 and 21 offer only the boss scene. Other rounds offer two scenes, or three
