@@ -173,8 +173,13 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Debug.Log(e is TargetInvocationException ? e.InnerException : e);
+                Log(e is TargetInvocationException ? e.InnerException : e);
             }
+        }
+
+        static void Log(Exception e)
+        {
+            Debug.Log(e.GetType().Name + ": " + e.Message + " (in " + e.TargetSite?.DeclaringType?.Name + "." + e.TargetSite?.Name + ")");
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator enumerator)
@@ -222,7 +227,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Debug.Log(e);
+                Log(e);
             }
             return false;
         }
