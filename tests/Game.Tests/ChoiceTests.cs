@@ -55,8 +55,10 @@ public class ChoiceTests
         game.StartRun("Explorer", "Time Mage", "Knight");
         game.StartFirstScene();
         game.Until(() => game.Shown("PickCardModal"));
+        Card timeless = game.Combat.PlayerHand[0];
         game.Click(game.Children("PickCardModal/Cards")[0]);
         game.Click("PickCardModal/Confirm");
+        game.Until(() => timeless.GetAfterTurnBehavior() is KeepInHandAfterTurnBehavior);
         Card roll = game.GiveCard(3); // Roll: discard a card, defend 5, draw 2
         Engine.Drag(game.HandView(roll), game.MonsterView(0));
         game.Until(() => game.Shown("PickCardModal"));

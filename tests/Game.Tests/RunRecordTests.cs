@@ -45,8 +45,14 @@ public class RunRecordTests
         });
     }
 
+    /// <summary>
+    /// Ends turns until the monsters kill the player, who is left 1 life first: a long fight
+    /// against looters would otherwise discard the whole deck.
+    /// </summary>
     void EndTurnsUntilDeath()
     {
+        PlayerController player = game.Get<PlayerController>();
+        player.LoseLife(player.GetPlayerLife() - 1);
         game.Until(() =>
         {
             if (!game.Shown("ClassSelectPanel"))
