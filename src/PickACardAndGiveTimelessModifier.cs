@@ -20,12 +20,12 @@ public class PickACardAndGiveTimelessModifier : CombatModifier
         // Combat begins on the Unity main thread, which must go on to run the modal, so the wait
         // runs off it, as card effects do through CardEffect.OnPlay. It polls every 50 ms.
         System.Threading.Tasks.Task.Run(() => {
-        while(combatInstance.ModalSelection == null){
-            System.Threading.Tasks.Task.Delay(50).Wait();
-        }
-        combatInstance.ModalSelection.SetAfterTurnBehavior(new KeepInHandAfterTurnBehavior());
-        // Clears the selection so a later modal waits for a new choice.
-        combatInstance.ModalSelection = null;
+            while(combatInstance.ModalSelection == null){
+                System.Threading.Tasks.Task.Delay(50).Wait();
+            }
+            combatInstance.ModalSelection.SetAfterTurnBehavior(new KeepInHandAfterTurnBehavior());
+            // Clears the selection so a later modal waits for a new choice.
+            combatInstance.ModalSelection = null;
         });
     }
 }
