@@ -7,26 +7,19 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UploadHandler
+    public class UploadHandlerRaw
     {
-        internal byte[] data;
-    }
+        internal readonly byte[] data;
 
-    public class UploadHandlerRaw : UploadHandler
-    {
         public UploadHandlerRaw(byte[] data)
         {
             this.data = data;
         }
     }
 
-    public class DownloadHandler
+    public class DownloadHandlerBuffer
     {
         internal byte[] data;
-    }
-
-    public class DownloadHandlerBuffer : DownloadHandler
-    {
     }
 
     public class UnityWebRequest
@@ -36,8 +29,8 @@ namespace UnityEngine.Networking
 
         public string url { get; set; }
         public string method { get; set; }
-        public UploadHandler uploadHandler { get; set; }
-        public DownloadHandler downloadHandler { get; set; }
+        public UploadHandlerRaw uploadHandler { get; set; }
+        public DownloadHandlerBuffer downloadHandler { get; set; }
         public string error { get; private set; }
 
         public UnityWebRequest(string url, string method)

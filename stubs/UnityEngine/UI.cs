@@ -14,8 +14,6 @@ namespace UnityEngine.UI
     {
         public Color color { get; set; } = Color.white;
 
-        public Sprite sprite { get; set; }
-
         public Sprite overrideSprite { get; set; }
     }
 
