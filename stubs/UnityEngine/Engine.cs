@@ -81,8 +81,9 @@ namespace UnityEngine
         {
             SynchronizationContext.SetSynchronizationContext(mainThread);
             frameCount++;
-            Time.deltaTime = (float)(Now - lastFrame);
-            lastFrame = Now;
+            double now = Now;
+            Time.deltaTime = (float)(now - lastFrame);
+            lastFrame = now;
             lock (pressedKeys)
             {
                 keysDown = pressedKeys;
