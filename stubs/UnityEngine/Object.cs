@@ -31,7 +31,7 @@ namespace UnityEngine
         {
             Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
             GameObject copy = Copy((GameObject)original, copies);
-            foreach (Object component in copies.Values.ToList())
+            foreach (Component component in copies.Values.OfType<Component>())
             {
                 for (System.Type type = component.GetType(); type != typeof(Object); type = type.BaseType)
                 {
