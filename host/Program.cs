@@ -15,6 +15,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
+    const string Help = "Commands: click N, drag N M, key K, wait S, look, quit";
+
     static readonly List<GameObject> numbered = new List<GameObject>();
 
     public static void Main(string[] args)
@@ -34,7 +36,7 @@ public static class Program
             commands.CompleteAdding();
         }) { IsBackground = true }.Start();
 
-        Console.WriteLine("Commands: click N, drag N M, key K, wait S, look, quit");
+        Console.WriteLine(Help);
         RunFrames(1);
         Print();
         while (!commands.IsCompleted)
@@ -56,7 +58,7 @@ public static class Program
             Console.WriteLine("> " + line.Trim());
             if (!Execute(words))
             {
-                Console.WriteLine("Commands: click N, drag N M, key K, wait S, look, quit");
+                Console.WriteLine(Help);
                 continue;
             }
             RunFrames(1);
