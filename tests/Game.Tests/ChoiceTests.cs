@@ -58,7 +58,7 @@ public class ChoiceTests
         Card timeless = game.Combat.PlayerHand[0];
         game.Click(game.Children("PickCardModal/Cards")[0]);
         game.Click("PickCardModal/Confirm");
-        game.Until(() => timeless.GetAfterTurnBehavior() is KeepInHandAfterTurnBehavior);
+        game.Until(() => timeless.GetAfterTurnBehavior() is KeepInHandAfterTurnBehavior && game.Combat.ModalSelection == null);
         Card roll = game.GiveCard(3); // Roll: discard a card, defend 5, draw 2
         Engine.Drag(game.HandView(roll), game.MonsterView(0));
         game.Until(() => game.Shown("PickCardModal"));
