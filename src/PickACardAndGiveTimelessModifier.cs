@@ -24,6 +24,8 @@ public class PickACardAndGiveTimelessModifier : CombatModifier
                 System.Threading.Tasks.Task.Delay(50).Wait();
             }
             combatInstance.ModalSelection.SetAfterTurnBehavior(new KeepInHandAfterTurnBehavior());
+            // The hand was drawn before the choice, so its views are redrawn to show Timeless.
+            UnityMainThread.wkr.AddJob(()=>{combatInstance.Controller.RefreshCombatState();});
             // Clears the selection so a later modal waits for a new choice.
             combatInstance.ModalSelection = null;
         });

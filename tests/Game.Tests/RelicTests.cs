@@ -22,6 +22,7 @@ public class RelicTests
         game.Click(game.Children("PickCardModal/Cards")[pick]);
         game.Click("PickCardModal/Confirm");
         game.Until(() => chosen.GetAfterTurnBehavior() is KeepInHandAfterTurnBehavior);
+        game.Until(() => Session.Text(game.HandView(chosen), "Effect").StartsWith("TIMELESS"));
 
         game.Click("CombatPanel/End turn");
 
