@@ -59,7 +59,8 @@ public static class SceneBuilder
         gameController.version = "1.0";
         gameController.version_text = AddText(game, "Version");
         run.RoundCounter = AddText(game, "Round");
-        AddButton(game, "Start", gameController.StartGame);
+        Button start = AddButton(game, "Start", gameController.StartGame);
+        start.onClick.AddListener(() => start.gameObject.SetActive(false));
 
         classSelection.ClassSelectPanel = Panel(game, "ClassSelectPanel");
         classSelection.RecordRoundsClass = AddText(classSelection.ClassSelectPanel, "Best");

@@ -27,6 +27,7 @@ public class PlayTests
         game.Click("Start");
 
         Assert.True(game.Shown("ClassSelectPanel"));
+        Assert.False(game.Shown("Start"));
         Assert.Equal(8, game.Children("ClassSelectPanel/Classes").Count);
         Assert.Equal("", game.Text("ClassSelectPanel/Best"));
     }
