@@ -100,7 +100,7 @@ public class CardDataController : MonoBehaviour
         CardDatabase.Add(new CardData(53, "Steal Power", one, CardType.Skill, CardRarity.Commom, cAr, new CardEffect[] { new DefendEffect(six), new EnergizerEffect(1) }));
         CardDatabase.Add(new CardData(54, "Chanelling", one, CardType.Skill, CardRarity.Commom, cAr, new CardEffect[] { new EnergizerEffect(3) }));
         CardDatabase.Add(new CardData(55, "Arcane Bolt", new ACValue(), CardType.Attack, CardRarity.Commom, cAr, new CardEffect[] { new AttackEffect(new ACValue(), quadBasic) }));
-        CardDatabase.Add(new CardData(55, "Energy Overload", zero, CardType.Skill, CardRarity.Commom, cAr, 10, new CardEffect[] { new DefendEffect(two), new ACEffect(1) }));
+        CardDatabase.Add(new CardData(57, "Energy Overload", zero, CardType.Skill, CardRarity.Commom, cAr, 10, new CardEffect[] { new DefendEffect(two), new ACEffect(1) }));
         CardDatabase.Add(new CardData(56, "Energy Drain Barrier", two, CardType.Skill, CardRarity.Commom, cAr, 20, new CardEffect[] { new DefendEffect(eight), new StatusEffect(Status.Weak, 2) }));
         CardDatabase.Add(new CardData(61, "Ascended Power", three, CardType.Power, CardRarity.Uncommom, cAr, new CardEffect[] { new ACOnTurnEffect(2) }));
         CardDatabase.Add(new CardData(62, "Drain Energy", zero, CardType.Attack, CardRarity.Uncommom, cAr, status, new CardEffect[] { new AttackEffect(three), new ACEffect(2) }));
