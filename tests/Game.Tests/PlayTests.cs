@@ -17,6 +17,14 @@ public class PlayTests
         {
             Assert.True(File.Exists(Path.Combine(game.DataPath, file)), file);
         }
+        string[] lines = File.ReadAllLines(Path.Combine(game.DataPath, "cards_data.txt"));
+        for (int i = 0; i < lines.Length; i++)
+        {
+            if (lines[i].StartsWith("ID: "))
+            {
+                Assert.Equal(lines[i + 1], "Name: " + game.Get<CardDataController>().GetCardById(int.Parse(lines[i].Substring(4))).GetName());
+            }
+        }
         Assert.Equal("VERSION: 1.0", game.Text("Version"));
         Assert.Equal(new[] { "Version", "Round", "Start" }, Session.Children(game.Game).Where(o => o.activeSelf).Select(o => o.name));
     }
