@@ -129,7 +129,7 @@ public class ClassSelectionController : MonoBehaviour
                 ThirdClass = null;
             }
         }
-        else
+        else if (FirstClass == null || SecondClass == null || ThirdClass == null)
         {
             selected.classView.SetNewState(ClassViewState.Selected);
 
@@ -145,8 +145,6 @@ public class ClassSelectionController : MonoBehaviour
                 }
                 else
                 {
-                    // When all three slots are full the view still turns Selected but the class is
-                    // not stored.
                     if(ThirdClass == null)
                     {
                         ThirdClass = selected.classModel;

@@ -55,6 +55,7 @@ public class PlayTests
         Assert.False(views[2].GetComponent<Outline>().enabled);
         game.Click(views[3]);
         game.Click(views[4]); // a fourth class is not stored
+        Assert.False(views[4].GetComponent<Outline>().enabled);
         game.Click("ClassSelectPanel/Accept");
 
         Assert.False(game.Shown("ClassSelectPanel"));
