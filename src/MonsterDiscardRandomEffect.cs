@@ -6,8 +6,9 @@ public class MonsterDiscardRandomEffect : MonsterEffect
 	{
 		if (combatInstance.PlayerHand.Count > 0)
 		{
-			// The card is removed from the hand without going to the graveyard.
-			combatInstance.PlayerHand.RemoveAt(Random.Range(0,combatInstance.PlayerHand.Count));
+			int index = Random.Range(0,combatInstance.PlayerHand.Count);
+			combatInstance.Graveyard.Add(combatInstance.PlayerHand[index]);
+			combatInstance.PlayerHand.RemoveAt(index);
 		}
     }
 

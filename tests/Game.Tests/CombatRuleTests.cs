@@ -61,6 +61,19 @@ public class CombatRuleTests
     }
 
     [Fact]
+    public void AMonsterDiscardSendsACardOfTheNewHandToTheGraveyard()
+    {
+        game.StartRun("Knight", "Cleric", "Maniac");
+        game.Get<RunController>().CombatEvent(new[] { Monster("Looter", new MonsterDiscardRandomEffect()) });
+        int cards = game.Get<PlayerController>().GetPlayerDeck().GetRealCards().Count;
+
+        game.Click("CombatPanel/End turn");
+
+        Assert.Equal(4, game.Combat.PlayerHand.Count);
+        Assert.Equal(cards, game.Combat.PlayerHand.Count + game.Combat.PlayerDeck.GetCards().Count + game.Combat.Graveyard.Count);
+    }
+
+    [Fact]
     public void ChainLightningAppliesTheBadWeatherDamage()
     {
         game.StartRun("Knight", "Cleric", "Maniac");
