@@ -14,9 +14,7 @@ public class HealEffect : CardEffect
 
     public override void DoFX(CombatInstance currentCombat, Card card)
     {
-        // GetValue is called without the combat, while the in-combat text passes it in, so the
-        // shown and healed amounts can differ.
-        currentCombat.player.GainLife(HealValue.GetValue());
+        currentCombat.player.GainLife(HealValue.GetValue(currentCombat));
     }
 
     public override string GetText(CombatInstance currentCombat, Card card)
