@@ -1,12 +1,12 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using UnityEngine;
 /// <summary>
 /// Lets other threads hand work to Unity's main thread. wkr points at the last instance to wake.
 /// </summary>
 internal class UnityMainThread : MonoBehaviour
 {
-    private Queue<Action> jobs = new Queue<Action>();
+    private ConcurrentQueue<Action> jobs = new ConcurrentQueue<Action>();
     internal static UnityMainThread wkr;
     private void Awake()
     {
@@ -17,8 +17,8 @@ internal class UnityMainThread : MonoBehaviour
     {
         // Drains the whole queue each frame. Jobs added by a running job also run in that same
         // frame.
-        while(jobs.Count > 0)
-            jobs.Dequeue().Invoke();
+        while(jobs.TryDequeue(out Action job))
+            job.Invoke();
     }
 
     internal void AddJob(Action newJob)
