@@ -290,7 +290,7 @@ public class GameSceneDataController : MonoBehaviour {
 																			})
 																		}));
 
-		GameSceneDatabase.Add(new GameSceneData(24, "Fight", 57, new SceneEvent[] {
+		GameSceneDatabase.Add(new GameSceneData(40, "Fight", 57, new SceneEvent[] {
 																			new CombatEvent(new MonsterData[] {
 																				OrcFlagBearer,
 																				OrcA,
