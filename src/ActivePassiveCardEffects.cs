@@ -558,14 +558,13 @@ public class MutiplyOnTurnModifiersEffect : CardEffect
     {
         foreach (CombatModifier modifier in currentCombat.GetAllActiveModifiers())
         {
-            // Exact type match, so subclasses of DamageOnTurnModifier are not matched. The
-            // throwaway instance exists only to get its type; its value of 1 plays no part.
-            if (modifier.GetType() == new DamageOnTurnModifier(new NumeralValue(1)).GetType())
+            // Exact type match, so subclasses of DamageOnTurnModifier are not matched.
+            if (modifier.GetType() == typeof(DamageOnTurnModifier))
             {
                 ((DamageOnTurnModifier)modifier).SetMultiplier(Multiplier);
             }
             // Same exact-type rule for per-turn defense modifiers.
-            if (modifier.GetType() == new AddDefenseOnTurnModifier(new NumeralValue(1)).GetType())
+            if (modifier.GetType() == typeof(AddDefenseOnTurnModifier))
             {
                 ((AddDefenseOnTurnModifier)modifier).SetMultiplier(Multiplier);
             }

@@ -10,11 +10,11 @@ public class ApplyAllTurnModifiersEffect : CardEffect
         foreach (CombatModifier thisModifier in currentCombat.GetAllActiveModifiers())
         {
             // The types are matched exactly, so subclasses are skipped.
-            if (thisModifier.GetType() == new DamageOnTurnModifier(new NumeralValue(1)).GetType())
+            if (thisModifier.GetType() == typeof(DamageOnTurnModifier))
             {
                 ((DamageOnTurnModifier)thisModifier).OnTurnBegin(currentCombat);
             }
-            if (thisModifier.GetType() == new AddDefenseOnTurnModifier((new NumeralValue(1))).GetType())
+            if (thisModifier.GetType() == typeof(AddDefenseOnTurnModifier))
             {
                 ((AddDefenseOnTurnModifier)thisModifier).OnTurnBegin(currentCombat);
             }

@@ -14,8 +14,7 @@ public class ArmoredPrefix : CardPrefixModifier
     public override bool EffectsMatch(CardData card)
     {
         CardEffect[] effects = card.GetCardEffects();
-        // The new DefendEffect exists only to get its type; its amount is never read.
-        return effects.Any(x => x.GetType() == new DefendEffect(new NumeralValue(1)).GetType()) && card.GetCardClass().Name != "Assassin" && card.GetCardClass().Name != "Maniac";
+        return effects.Any(x => x.GetType() == typeof(DefendEffect)) && card.GetCardClass().Name != "Assassin" && card.GetCardClass().Name != "Maniac";
     }
 
     public override string GetPrefixName()
@@ -42,7 +41,7 @@ public class BarbedPrefix : CardPrefixModifier
     public override bool EffectsMatch(CardData card)
     {
         CardEffect[] effects = card.GetCardEffects();
-        return effects.Any(x => x.GetType() == new DefendEffect(new NumeralValue(1)).GetType());
+        return effects.Any(x => x.GetType() == typeof(DefendEffect));
     }
 
     public override string GetPrefixName()
@@ -69,7 +68,7 @@ public class BrokenPrefix : CardPrefixModifier
     public override bool EffectsMatch(CardData card)
     {
         CardEffect[] effects = card.GetCardEffects();
-        return effects.Any(x => x.GetType() == new DefendEffect(new NumeralValue(1)).GetType());
+        return effects.Any(x => x.GetType() == typeof(DefendEffect));
     }
 
     public override string GetPrefixName()

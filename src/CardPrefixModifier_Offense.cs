@@ -19,7 +19,7 @@ public class BrutalPrefix : CardPrefixModifier
     {
         CardEffect[] effects = card.GetCardEffects();
         // Only the AttackEffect type counts here; AttackAllEffect does not qualify.
-        return effects.Any(x => x.GetType() == new AttackEffect(new NumeralValue(1)).GetType()) && card.GetCardClass().Name == "Maniac";
+        return effects.Any(x => x.GetType() == typeof(AttackEffect)) && card.GetCardClass().Name == "Maniac";
     }
 
     public override string GetPrefixName()
@@ -52,7 +52,7 @@ public class HeavyPrefix : CardPrefixModifier
     public override bool EffectsMatch(CardData card)
     {
         CardEffect[] effects = card.GetCardEffects();
-        return (effects.Any(x => x.GetType() == new AttackEffect(new NumeralValue(1)).GetType() || x.GetType() == new AttackAllEffect(new NumeralValue(1)).GetType())) && card.GetCardClass().Name != "Assassin";
+        return (effects.Any(x => x.GetType() == typeof(AttackEffect) || x.GetType() == typeof(AttackAllEffect))) && card.GetCardClass().Name != "Assassin";
     }
 
     public override string GetPrefixName()
@@ -86,7 +86,7 @@ public class LightPrefix : CardPrefixModifier
         CardEffect[] effects = _data.GetCardEffects();
         // A base cost of 0 is excluded so the -1 does not make the prefix useless; the final cost
         // is floored at 0 in Card anyway.
-        return (effects.Any(x => x.GetType() == new AttackEffect(new NumeralValue(1)).GetType() || x.GetType() == new AttackAllEffect(new NumeralValue(1)).GetType())) && _data.GetCardClass().Name != "Knight" && _data.GetCost().GetValue() != 0;
+        return (effects.Any(x => x.GetType() == typeof(AttackEffect) || x.GetType() == typeof(AttackAllEffect))) && _data.GetCardClass().Name != "Knight" && _data.GetCost().GetValue() != 0;
     }
 
     public override string GetPrefixName()
@@ -113,7 +113,7 @@ public class ViolentPrefix : CardPrefixModifier
     public override bool EffectsMatch(CardData _data)
     {
         CardEffect[] effects = _data.GetCardEffects();
-        return (effects.Any(x => x.GetType() == new AttackEffect(new NumeralValue(1)).GetType() || x.GetType() == new AttackAllEffect(new NumeralValue(1)).GetType())) && _data.GetCardClass().Name != "Cleric";
+        return (effects.Any(x => x.GetType() == typeof(AttackEffect) || x.GetType() == typeof(AttackAllEffect))) && _data.GetCardClass().Name != "Cleric";
     }
 
     public override string GetPrefixName()
@@ -140,7 +140,7 @@ public class WeakPrefix : CardPrefixModifier
     public override bool EffectsMatch(CardData _data)
     {
         CardEffect[] effects = _data.GetCardEffects();
-        return effects.Any(x => x.GetType() == new AttackEffect(new NumeralValue(1)).GetType() || x.GetType() == new AttackAllEffect(new NumeralValue(1)).GetType());
+        return effects.Any(x => x.GetType() == typeof(AttackEffect) || x.GetType() == typeof(AttackAllEffect));
     }
 
     public override string GetPrefixName()

@@ -73,7 +73,7 @@ public class StealthyPrefix : CardPrefixModifier
     {
         CardEffect[] effects = card.GetCardEffects();
         CardEffect[] existingEffects = card.GetCardEffects();
-        return (effects.Any(x => x.GetType() == new DefendEffect(new NumeralValue(1)).GetType()) && card.GetCardClass().Name == "Assassin") && !existingEffects.Any(x => x.GetType() == new StealthEffect().GetType());
+        return (effects.Any(x => x.GetType() == typeof(DefendEffect)) && card.GetCardClass().Name == "Assassin") && !existingEffects.Any(x => x.GetType() == typeof(StealthEffect));
     }
 
     public override string GetPrefixName()

@@ -59,7 +59,7 @@ public class CombatController : MonoBehaviour
                 foreach (MonsterEffect action in monster.GetFirst().ActionEffects) 
                 {
                     // An exact type match, so subclasses of MonsterAttackEffect are not counted.
-                    if(action.GetType().Equals(new MonsterAttackEffect(1).GetType())) 
+                    if(action.GetType().Equals(typeof(MonsterAttackEffect))) 
                     {
                         MonsterAttackEffect fx = (MonsterAttackEffect)action;
                         total += fx.GetValue(monster);

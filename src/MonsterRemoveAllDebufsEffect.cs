@@ -10,7 +10,7 @@ public class MonsterRemoveAllDebufsEffect : MonsterEffect
 			// Iterates over a copy, so removing statuses does not break the loop.
 			foreach(MonsterStatus s in new List<MonsterStatus>(m.GetStatus()))
 			{
-				if(s.GetType().Equals(new WeakMonsterModifier(1).GetType()) || s.GetType().Equals(new VulnerableMonsterModifier(1).GetType()))
+				if(s.GetType().Equals(typeof(WeakMonsterModifier)) || s.GetType().Equals(typeof(VulnerableMonsterModifier)))
 				{
 					m.RemoveStatus(s);
 				}

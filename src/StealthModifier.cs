@@ -26,7 +26,7 @@ public class StealthModifier : CombatModifier
     public override void OnTurnBegin(CombatInstance combatInstance)
     {
         // Adds no second multiplier if one is already queued, and adds none once stealth is lost.
-        if(combatInstance.QueuedTurnModifiers.Any((CombatModifier x) => x.GetType() == new MultiplyAttackValueModifier(1).GetType()) || !IsStealth)
+        if(combatInstance.QueuedTurnModifiers.Any((CombatModifier x) => x.GetType() == typeof(MultiplyAttackValueModifier)) || !IsStealth)
         {return;}
         combatInstance.QueuedTurnModifiers.Add(new MultiplyAttackValueModifier(2));
     }
