@@ -123,19 +123,19 @@ public class Card : GameComponent
     /// </summary>
     public int GetCostValue(CombatInstance combatInstance)
     {
-        int num = ThisData.GetCost().GetValue(combatInstance);
+        int cost = ThisData.GetCost().GetValue(combatInstance);
         foreach (CardModifier cardModifier in GetAllModifiers(combatInstance))
         {
-            num += cardModifier.CostModifier(this);
+            cost += cardModifier.CostModifier(this);
         }
-        foreach (CardModifier cardModifier2 in GetAllModifiers(combatInstance))
+        foreach (CardModifier cardModifier in GetAllModifiers(combatInstance))
         {
             // Rounding happens after each multiplier, so two modifiers of 0.5 on 3 give
             // RoundToInt(1.5) = 2 and then RoundToInt(1.0) = 1, not 0.75.
-            num = Mathf.RoundToInt((float)num * cardModifier2.CostMultiplier(this));
+            cost = Mathf.RoundToInt(cost * cardModifier.CostMultiplier(this));
         }
-        if (num < 0) { num = 0; }
-        return num;
+        if (cost < 0) { cost = 0; }
+        return cost;
     }
 
     /// <summary>
@@ -146,17 +146,17 @@ public class Card : GameComponent
     {
         // An ACValue cost shows as X and skips the modifier arithmetic.
         if (ThisData.GetCost() is ACValue) { return "X"; }
-        int num = ThisData.GetCost().GetValue(combatInstance);
+        int cost = ThisData.GetCost().GetValue(combatInstance);
         foreach (CardModifier cardModifier in GetAllModifiers(combatInstance))
         {
-            num += cardModifier.CostModifier(this);
+            cost += cardModifier.CostModifier(this);
         }
-        foreach (CardModifier cardModifier2 in GetAllModifiers(combatInstance))
+        foreach (CardModifier cardModifier in GetAllModifiers(combatInstance))
         {
-            num = Mathf.RoundToInt((float)num * cardModifier2.CostMultiplier(this));
+            cost = Mathf.RoundToInt(cost * cardModifier.CostMultiplier(this));
         }
-        if (num < 0) { num = 0; }
-        return num.ToString();
+        if (cost < 0) { cost = 0; }
+        return cost.ToString();
     }
 
     /// <summary>
@@ -179,19 +179,19 @@ public class Card : GameComponent
     /// </summary>
     public bool RequiresTarget(CombatInstance combatInstance)
     {
-        bool flag = false;
+        bool requiresTarget = false;
         foreach (CardEffect cardEffect in GetCardEffects(combatInstance))
         {
-            if (flag)
+            if (requiresTarget)
             {
                 break;
             }
             if (cardEffect.RequiresTarget())
             {
-                flag = true;
+                requiresTarget = true;
             }
         }
-        return flag;
+        return requiresTarget;
     }
 
     /// <summary>
@@ -199,33 +199,33 @@ public class Card : GameComponent
     /// </summary>
     public int GetCostValue()
     {
-        int num = ThisData.GetCost().GetValue();
+        int cost = ThisData.GetCost().GetValue();
         foreach (CardModifier cardModifier in GetAllModifiersOutsideCombat())
         {
-            num += cardModifier.CostModifier(this);
+            cost += cardModifier.CostModifier(this);
         }
-        foreach (CardModifier cardModifier2 in GetAllModifiersOutsideCombat())
+        foreach (CardModifier cardModifier in GetAllModifiersOutsideCombat())
         {
-            num = Mathf.RoundToInt((float)num * cardModifier2.CostMultiplier(this));
+            cost = Mathf.RoundToInt(cost * cardModifier.CostMultiplier(this));
         }
-        if (num < 0) { num = 0; }
-        return num;
+        if (cost < 0) { cost = 0; }
+        return cost;
     }
 
     public string GetCostText()
     {
         if (ThisData.GetCost() is ACValue) { return "X"; }
-        int num = ThisData.GetCost().GetValue();
+        int cost = ThisData.GetCost().GetValue();
         foreach (CardModifier cardModifier in GetAllModifiersOutsideCombat())
         {
-            num += cardModifier.CostModifier(this);
+            cost += cardModifier.CostModifier(this);
         }
-        foreach (CardModifier cardModifier2 in GetAllModifiersOutsideCombat())
+        foreach (CardModifier cardModifier in GetAllModifiersOutsideCombat())
         {
-            num = Mathf.RoundToInt((float)num * cardModifier2.CostMultiplier(this));
+            cost = Mathf.RoundToInt(cost * cardModifier.CostMultiplier(this));
         }
-        if (num < 0) { num = 0; }
-        return num.ToString();
+        if (cost < 0) { cost = 0; }
+        return cost.ToString();
     }
 
     /// <summary>
