@@ -156,9 +156,9 @@ public class CardView : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         if(Dragable && GetComponentInParent<DragViewY>() != null)
         {
             cursor = (GameObject)Instantiate(Resources.Load("GameObjects/Card"));
-            cursor.GetComponent<RectTransform>().pivot = new Vector2((float)(0.5), (float)(0.5));
+            cursor.GetComponent<RectTransform>().pivot = new Vector2(0.5f, 0.5f);
             // The ghost is scaled to 0.4 and centred on its pivot so it sits under the pointer.
-            cursor.GetComponent<RectTransform>().localScale = new Vector3((float)(0.4), (float)(0.4), (float)(1));
+            cursor.GetComponent<RectTransform>().localScale = new Vector3(0.4f, 0.4f, 1f);
 
             cursor.transform.SetParent(transform, false);
         }
@@ -184,8 +184,8 @@ public class CardView : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
         else if (Dragable)
         {
             cursor = (GameObject)Instantiate(Resources.Load("GameObjects/Card"));
-            cursor.GetComponent<RectTransform>().pivot = new Vector2((float)(0.5), (float)(0.5));
-            cursor.GetComponent<RectTransform>().localScale = new Vector3((float)(0.4), (float)(0.4), (float)(1));
+            cursor.GetComponent<RectTransform>().pivot = new Vector2(0.5f, 0.5f);
+            cursor.GetComponent<RectTransform>().localScale = new Vector3(0.4f, 0.4f, 1f);
             cursor.transform.SetParent(transform, false);
         }
 

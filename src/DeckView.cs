@@ -30,15 +30,15 @@ public class DeckView : CardViewManager
             GameObject newObj = GameObject.Instantiate(Resources.Load("GameObjects/Card") as GameObject);
             newObj.transform.SetParent(this.gameObject.transform);
 
-            RectTransform t_ = newObj.GetComponent<RectTransform>();
+            RectTransform cardTransform = newObj.GetComponent<RectTransform>();
 
             // i / 4 is already integer division, so r is the row: indices 0 to 3 give 0, 4 to 7
             // give 1.
-            int r = Mathf.FloorToInt((float)(i / 4));
+            int r = Mathf.FloorToInt(i / 4);
 
             // Columns are 305 apart and each row moves 1220 back, four columns' worth. For i = 5,
             // r = 1: x = 15 + 1525 - 1220 = 320, y = -345.
-            t_.anchoredPosition = new Vector3(15 + i * (280 + 25) - 1220 * r, -400 * r + 55, 0);
+            cardTransform.anchoredPosition = new Vector3(15 + i * (280 + 25) - 1220 * r, -400 * r + 55, 0);
             CardObject newCardObj = new CardObject(playerDeck[i], newObj.GetComponent<CardView>());
             newCardObj.cardView.InitializeCard(newCardObj.cardModel, false);
             newCardObj.cardView.SetNewState(new DefaultState());
