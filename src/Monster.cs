@@ -148,18 +148,18 @@ public class Monster : GameComponent
 	/// </summary>
 	public void AddStackableModifier(StackableMonsterModifier _mod, bool for_turn)
 	{
-		bool dont_check_typeeffects = true;
+		bool isNew = true;
 		for (int i = 0; i < StackableMonsterModifiers.Count; i++)
 		{
 			if(for_turn) { break; }
-			if (!dont_check_typeeffects) { break; }
+			if (!isNew) { break; }
 			if (StackableMonsterModifiers[i].GetType().Equals(_mod.GetType()))
 			{
-				dont_check_typeeffects = false;
+				isNew = false;
 				StackableMonsterModifiers[i].Stack += _mod.Stack;
 			}
 		}
-		if (dont_check_typeeffects)
+		if (isNew)
 		{
 			StackableMonsterModifiers.Add(_mod);
 		}
@@ -170,17 +170,17 @@ public class Monster : GameComponent
 	/// </summary>
 	public void NewStatus(MonsterStatus _status)
 	{
-		bool dont_check_typeeffects = true;
+		bool isNew = true;
 		for (int i = 0; i < ThisMonsterStatus.Count; i++)
 		{
-			if (!dont_check_typeeffects) { break; }
+			if (!isNew) { break; }
 			if (ThisMonsterStatus[i].GetType().Equals(_status.GetType()))
 			{
-				dont_check_typeeffects = false;
+				isNew = false;
 				ThisMonsterStatus[i].TurnsLeft += _status.TurnsLeft;
 			}
 		}
-		if (dont_check_typeeffects)
+		if (isNew)
 		{
 			ThisMonsterStatus.Add(_status);
 		}
