@@ -81,7 +81,7 @@ public class MonsterDataController : MonoBehaviour {
         MonsterAction def15 = new MonsterAction(new MonsterEffect[] { new MonsterDefendEffect(15) });
 
         // Multi hit action.
-        MonsterAction mh = new MonsterAction(new MonsterEffect[] {  new MonsterAttackEffect(3), 
+        MonsterAction multiHit = new MonsterAction(new MonsterEffect[] {  new MonsterAttackEffect(3), 
                                                                     new MonsterAttackEffect(3),
                                                                     new MonsterAttackEffect(3) });
 
@@ -93,7 +93,7 @@ public class MonsterDataController : MonoBehaviour {
         //This heals the self by 10.
         MonsterAction healme10 = new MonsterAction(new MonsterEffect[] { new MonsterHealSelfEffect(10) });     
         // This one defends all goblins.
-        MonsterAction DufAll8Go = new MonsterAction(new MonsterEffect[] { new MonsterProtectAllofKindEffect(8, Goblin) });
+        MonsterAction DefAll8Go = new MonsterAction(new MonsterEffect[] { new MonsterProtectAllofKindEffect(8, Goblin) });
         // This buffs all goblins.
         MonsterAction BuffAll3Go = new MonsterAction(new MonsterEffect[] { new MonsterBuffAllOfKindEffect(3, Goblin) });
         // This buffs all goblins.
@@ -113,10 +113,10 @@ public class MonsterDataController : MonoBehaviour {
         MonsterAction BuffAll1OrD5 = new MonsterAction(new MonsterEffect[] { new MonsterBuffAllOfKindEffect(1, Orc), 
                                                                              new MonsterDefendEffect(5) });
         // This buffs all orcs and attacks.
-        MonsterAction BuffAll1GoA6 = new MonsterAction(new MonsterEffect[] { new MonsterBuffAllOfKindEffect(1, Orc), 
+        MonsterAction BuffAll1OrA6 = new MonsterAction(new MonsterEffect[] { new MonsterBuffAllOfKindEffect(1, Orc), 
                                                                              new MonsterAttackEffect(6) });
         // This buffs all orcs and raises their defense.
-        MonsterAction BuffAll1GoDA1 = new MonsterAction(new MonsterEffect[] { new MonsterBuffAllOfKindEffect(1, Orc), 
+        MonsterAction BuffAll1OrDA1 = new MonsterAction(new MonsterEffect[] { new MonsterBuffAllOfKindEffect(1, Orc), 
                                                                               new MonsterBuffDefenseOfKindEffect(1, Orc) });
 
         // This is an attack combined with a defend.
@@ -138,7 +138,7 @@ public class MonsterDataController : MonoBehaviour {
 		MonsterAction Buff2 = new MonsterAction(new MonsterEffect[] { new MonsterBuffSelfEffect(2) });
 
         // This action deals 1 damage and defends.
-		MonsterAction A1and4 = new MonsterAction(new MonsterEffect[] { new MonsterDirectDamageEffect(1),
+		MonsterAction A1andD6 = new MonsterAction(new MonsterEffect[] { new MonsterDirectDamageEffect(1),
 																		new MonsterDefendEffect(6) });
 
         // This action deals 1 damage before attacking.
@@ -162,7 +162,7 @@ public class MonsterDataController : MonoBehaviour {
         MonsterAction Cost2Def = new MonsterAction(new MonsterEffect[] { new MonsterChangeCardTypeCostEffect(CardType.Skill, 2) });
         // This action increases the Action Point cost of all skills by 2. 
         // It also attacks for 3.
-        MonsterAction Cost2AtkA3 = new MonsterAction(new MonsterEffect[] { new MonsterAttackEffect(3), 
+        MonsterAction Cost2DefA3 = new MonsterAction(new MonsterEffect[] { new MonsterAttackEffect(3), 
                                                                            new MonsterChangeCardTypeCostEffect(CardType.Skill, 2) });
         
         // This action sets off the explosion and defends for 8.
@@ -199,13 +199,13 @@ public class MonsterDataController : MonoBehaviour {
 		                                                def3, 
                                                     }));
 
-		// Goblin Tank repeats DufAll8Go and atk3, which are the same objects each time, not
+		// Goblin Tank repeats DefAll8Go and atk3, which are the same objects each time, not
 		// copies.
 		MonsterDatabase.Add(new MonsterData ( 2, "Goblin Tank", 33, Goblin, new MonsterAction[] { 
 		                                                atk3, 
-		                                                DufAll8Go, 
+		                                                DefAll8Go, 
 		                                                atk3, 
-                                                        DufAll8Go, 
+                                                        DefAll8Go, 
                                                         atk6 
 		                                            }));
 
@@ -275,7 +275,7 @@ public class MonsterDataController : MonoBehaviour {
 		// attack.
 		MonsterDatabase.Add(new MonsterData ( 12, "Orc Flag Bearer", 26, Orc, new MonsterAction[] { 
 		                                                BuffAll1OrD5,
-		                                                BuffAll1GoA6 
+		                                                BuffAll1OrA6 
 		                                            }));
 
 		MonsterDatabase.Add(new MonsterData ( 13, "Orc Slave Master", 52, Orc, new MonsterAction[] { 
@@ -286,7 +286,7 @@ public class MonsterDataController : MonoBehaviour {
 		                                            }));
 
 		MonsterDatabase.Add(new MonsterData ( 14, "Orc Warlord", 70, Orc, new MonsterAction[] { 
-		                                                BuffAll1GoDA1, 
+		                                                BuffAll1OrDA1, 
 		                                                atk15,
 		                                                atk6,
 		                                                def8
@@ -320,7 +320,7 @@ public class MonsterDataController : MonoBehaviour {
 
 		MonsterDatabase.Add(new MonsterData ( 19, "Demon Overlord", 78, Demon, new MonsterAction[] { 
 		                                                atk15,
-		                                                Cost2AtkA3, 
+		                                                Cost2DefA3, 
 		                                                atk8,
 		                                                def8
 		                                            }));
@@ -369,10 +369,9 @@ public class MonsterDataController : MonoBehaviour {
 		                                                DiscardSimple
 		                                            }));
 
-    	// The effects in A1and4 are a direct damage of 1 and a defend of 6, whatever the name
-    	// says.
+    	// The effects in A1andD6 are a direct damage of 1 and a defend of 6.
     	MonsterDatabase.Add(new MonsterData ( 27, "Pikeman", 16, Human, new MonsterAction[] {
-		                                                A1and4,
+		                                                A1andD6,
 		                                                A1and5
 		                                            }));
 
@@ -403,10 +402,10 @@ public class MonsterDataController : MonoBehaviour {
 
 		//The Second Boss.
 		SecondBossDatabase.Add(new MonsterData ( 0, "Vizzerdrix, the giant rabbit", 155, Beast, new MonsterAction[] {
-		                                                mh,
+		                                                multiHit,
 		                                                Buff2,
 		                                                def6,
-		                                                mh,
+		                                                multiHit,
 		                                                def12,
 		                                            }));
 
@@ -467,14 +466,14 @@ public class MonsterDataController : MonoBehaviour {
 	/// <summary>
 	/// A function that gets a random boss based on the number of bosses after a boss fight.
 	/// </summary>
-	/// <param name="_fst">The number of bosses that have already been defeated.</param>
+	/// <param name="_bossesDefeated">The number of bosses that have already been defeated.</param>
 	/// <returns>A monster data of the selected boss.</returns>
-	public MonsterData GetBossFight(int _fst) {
+	public MonsterData GetBossFight(int _bossesDefeated) {
 		// A value of 1 picks from the first boss list and 2 from the second. Any other value,
 		// including 0 or 3 and above, falls through to the final boss list.
-		if(_fst == 1)
+		if(_bossesDefeated == 1)
 			return FirstBossDatabase[UnityEngine.Random.Range(0, FirstBossDatabase.Count)];
-		if(_fst == 2)
+		if(_bossesDefeated == 2)
 			return SecondBossDatabase[UnityEngine.Random.Range(0, FirstBossDatabase.Count)];	//No choice here.
 		return FinalBossDatabase[UnityEngine.Random.Range(0, FirstBossDatabase.Count)];	//Not great, but it works.
 	}
