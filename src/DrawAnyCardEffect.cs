@@ -23,7 +23,7 @@ public class DrawAnyCardEffect : CardEffect
 
         // The picker is UI, so it is queued to the main thread; this effect runs on a worker
         // thread from OnPlay.
-        UnityMainThread.wkr.AddJob(delegate ()
+        UnityMainThread.worker.AddJob(delegate ()
         {
             currentCombat.Controller.InitializeModal(options);
         });

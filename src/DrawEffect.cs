@@ -53,7 +53,7 @@ public class DiscardEffect : CardEffect
         // The modal is built through the main-thread job queue because Unity objects must be
         // touched on the main thread. This method then polls every 50 ms until a pick is made, so
         // it must not run on the main thread or it would never return.
-        UnityMainThread.wkr.AddJob(() => {
+        UnityMainThread.worker.AddJob(() => {
             currentCombat.Controller.InitializeModal(options);
         });
 
@@ -157,7 +157,7 @@ public class ProphecyEffect : CardEffect
         // If the deck is empty, no modal opens and nothing happens.
         if (options.Count == 0) return;
 
-        UnityMainThread.wkr.AddJob(() => {
+        UnityMainThread.worker.AddJob(() => {
             currentCombat.Controller.InitializeModal(options);
         });
 

@@ -16,7 +16,7 @@ public class PickACardAndGiveTimelessModifier : CombatModifier
         if(options.Count == 0) { return; }
         // The modal is opened through the main thread job queue while a worker thread waits for
         // the choice.
-        UnityMainThread.wkr.AddJob(()=>{combatInstance.Controller.InitializeModal(options);});
+        UnityMainThread.worker.AddJob(()=>{combatInstance.Controller.InitializeModal(options);});
         // Combat begins on the Unity main thread, which must go on to run the modal, so the wait
         // runs off it, as card effects do through CardEffect.OnPlay. It polls every 50 ms.
         System.Threading.Tasks.Task.Run(() => {
@@ -25,7 +25,7 @@ public class PickACardAndGiveTimelessModifier : CombatModifier
             }
             combatInstance.ModalSelection.SetAfterTurnBehavior(new KeepInHandAfterTurnBehavior());
             // The hand was drawn before the choice, so its views are redrawn to show Timeless.
-            UnityMainThread.wkr.AddJob(()=>{combatInstance.Controller.RefreshCombatState();});
+            UnityMainThread.worker.AddJob(()=>{combatInstance.Controller.RefreshCombatState();});
             // Clears the selection so a later modal waits for a new choice.
             combatInstance.ModalSelection = null;
         });

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Concurrent;
 using UnityEngine;
 /// <summary>
-/// Lets other threads hand work to Unity's main thread. wkr points at the last instance to wake.
+/// Lets other threads hand work to Unity's main thread. worker points at the last instance to wake.
 /// </summary>
 internal class UnityMainThread : MonoBehaviour
 {
     private ConcurrentQueue<Action> jobs = new ConcurrentQueue<Action>();
-    internal static UnityMainThread wkr;
+    internal static UnityMainThread worker;
     private void Awake()
     {
-        wkr = this;
+        worker = this;
     }
 
     void Update()
