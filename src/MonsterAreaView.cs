@@ -22,15 +22,15 @@ public class MonsterAreaView : MonoBehaviour
 		List<Monster> monsters = Controller.combatController.CurrentCombat.monsters;
 		if (monsters.Count > 0)
 		{
-			int length2 = (1226+20) / monsters.Count;
+			int slotWidth = (1226+20) / monsters.Count;
 			for (int i = 0; i < monsters.Count; i++)
 			{
 				GameObject monster = Instantiate(monsterPrefab);
 				monster.transform.SetParent(gameObject.transform);
-				monster.GetComponent<RectTransform>().anchoredPosition = new Vector3(15 + i * length2, 0, 0);
-				MonsterObject n = new MonsterObject(monster.GetComponent<MonsterView>(), monsters[i]);
-				n.monsterView.InitializeMonster(n.monsterModel);
-				MonsterOnBattle.Add(n);
+				monster.GetComponent<RectTransform>().anchoredPosition = new Vector3(15 + i * slotWidth, 0, 0);
+				MonsterObject monsterObject = new MonsterObject(monster.GetComponent<MonsterView>(), monsters[i]);
+				monsterObject.monsterView.InitializeMonster(monsterObject.monsterModel);
+				MonsterOnBattle.Add(monsterObject);
 			}
 		}
 	}
