@@ -54,14 +54,14 @@ public class SaveController : MonoBehaviour
             RunData best = null;
             foreach (RunData rd in runDatas)
             {
-                bool b = new List<string>(rd.Classes).Any(x => x == characterClass.Name);
-                if (b)
+                bool hasClass = new List<string>(rd.Classes).Any(x => x == characterClass.Name);
+                if (hasClass)
                 {
-                    if (best == null && b)
+                    if (best == null && hasClass)
                     { 
                         best = rd;
                     }
-                    else if(rd.Rounds > best.Rounds && b)
+                    else if(rd.Rounds > best.Rounds && hasClass)
                         best = rd;
                 }
             }
