@@ -32,21 +32,20 @@ public class RemoveCardController : MonoBehaviour
         }
         cardObjects = new List<CardObject>();
 
-        List<Card> vs = Controller.playerController.GetPlayerDeck().GetRealCards();
-        int rows = Mathf.FloorToInt(vs.Count / 5);
-        for (int r = 0; r < vs.Count; r++)
+        List<Card> deckCards = Controller.playerController.GetPlayerDeck().GetRealCards();
+        for (int r = 0; r < deckCards.Count; r++)
         {
-            GameObject card1 = Instantiate(CardPrefab);
-            card1.transform.SetParent(CardHolder.transform);
-            RectTransform trans1 = card1.GetComponent<RectTransform>();
+            GameObject newCard = Instantiate(CardPrefab);
+            newCard.transform.SetParent(CardHolder.transform);
+            RectTransform cardTransform = newCard.GetComponent<RectTransform>();
             int f = Mathf.FloorToInt(r / 4);
             // Four cards per row, 305 units apart, rows 400 units down. For r = 5: f = 1, so x =
             // 15 + 1525 - 1220 = 320 and y = -345.
-            trans1.anchoredPosition = new Vector3(15 + (r * 305) - 1220 * f, (-400 * f) + 55, 0);
-            CardObject cb = new CardObject(vs[r], card1.GetComponent<CardView>());
-            cb.cardView.InitializeCard(cb.cardModel, false);
-            cb.cardView.SetNewState(new DefaultState());
-            cardObjects.Add(cb);
+            cardTransform.anchoredPosition = new Vector3(15 + (r * 305) - 1220 * f, (-400 * f) + 55, 0);
+            CardObject newCardObject = new CardObject(deckCards[r], newCard.GetComponent<CardView>());
+            newCardObject.cardView.InitializeCard(newCardObject.cardModel, false);
+            newCardObject.cardView.SetNewState(new DefaultState());
+            cardObjects.Add(newCardObject);
         }
     }
 
