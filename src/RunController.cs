@@ -77,19 +77,18 @@ public class RunController : MonoBehaviour
 
     private void CreateSceneSelectionView(List<GameScene> gameScenes)
     {
-        List<GameScene> scenes = gameScenes;
         foreach (SceneObject so in SceneObjects)
         {
             so.sceneView.RemoveView();
         }
         SceneObjects = new List<SceneObject>();
         SceneSelectionPanel.SetActive(true);
-        for (int r = 0; r < scenes.Count; r++)
+        for (int r = 0; r < gameScenes.Count; r++)
         {
-            GameObject card1 = Instantiate(ScenePrefabObject);
-            card1.transform.SetParent(SceneViewHolder.transform);
-            card1.GetComponent<RectTransform>().anchoredPosition = new Vector3(15 + (r * 415),0, 0);
-            SceneObject so = new SceneObject(scenes[r], card1.GetComponent<SceneView>());
+            GameObject sceneGameObject = Instantiate(ScenePrefabObject);
+            sceneGameObject.transform.SetParent(SceneViewHolder.transform);
+            sceneGameObject.GetComponent<RectTransform>().anchoredPosition = new Vector3(15 + (r * 415),0, 0);
+            SceneObject so = new SceneObject(gameScenes[r], sceneGameObject.GetComponent<SceneView>());
             so.sceneView.InitializeScene(so.sceneModel);
             so.sceneView.SetNewState(false);
             SceneObjects.Add(so);
