@@ -16,11 +16,11 @@ public class ReduceCostFromCardTypeOverTurnEffect : CardEffect
     public override void DoFX(CombatInstance currentCombat, Card card)
     {
         // Only cards already in hand are changed; cards drawn later this turn keep their cost.
-        foreach(Card card1 in currentCombat.PlayerHand)
+        foreach(Card handCard in currentCombat.PlayerHand)
         {
-            if(card1.GetCardType() == TypeToChange)
+            if(handCard.GetCardType() == TypeToChange)
             {
-                card1.AddTurnModifier(new AddOrRemoveCostCardModifier(ChangeAmount));
+                handCard.AddTurnModifier(new AddOrRemoveCostCardModifier(ChangeAmount));
             }
         }
     }
