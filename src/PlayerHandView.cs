@@ -38,12 +38,12 @@ public class PlayerHandView : CardViewManager
 
         // Integer division: with 4 cards, 1264 / 4 = 316, so the cards sit 321 units apart
         // starting at x = 10.
-        float startPosition = 1264 / handCards.Count;
+        float cardWidth = 1264 / handCards.Count;
         for(int i=0;i < handCards.Count;i++)
         {
             GameObject card = Object.Instantiate(CardPrefab);
             card.transform.SetParent(this.gameObject.transform);
-            card.GetComponent<RectTransform>().anchoredPosition = new Vector3(10 + (i*(startPosition + 5)), 0);
+            card.GetComponent<RectTransform>().anchoredPosition = new Vector3(10 + (i*(cardWidth + 5)), 0);
             CardObject newCardObj = new CardObject(handCards[i],card.GetComponent<CardView>());
             newCardObj.cardView.InitializeCard(Controller.combatController.CurrentCombat,newCardObj.cardModel,true);
             CardView cardView = newCardObj.cardView;
