@@ -92,10 +92,10 @@ public class ClassSelectionController : MonoBehaviour
             // Views are laid out 276 units apart from x = 15; the fourth class sits at 15 + 3 *
             // 276 = 843.
             classPrefabObject.GetComponent<RectTransform>().anchoredPosition = new Vector3(15 + i * 276, 15, 0);
-            ClassObject MyCard = new ClassObject(AllClasses[i], classPrefabObject.GetComponent<ClassView>());
-            MyCard.classView.InitializeClass(MyCard.classModel);
-            MyCard.classView.SetNewState(ClassViewState.Unselected);
-            ClassObjects.Add(MyCard);
+            ClassObject MyClass = new ClassObject(AllClasses[i], classPrefabObject.GetComponent<ClassView>());
+            MyClass.classView.InitializeClass(MyClass.classModel);
+            MyClass.classView.SetNewState(ClassViewState.Unselected);
+            ClassObjects.Add(MyClass);
 
         }
     }
