@@ -16,29 +16,29 @@ public class DefendEffect : CardEffect
     {
         // Unlike attacks, combat and turn modifier lists are read directly with no card-type
         // filter.
-        int finalDamage = DefenseValue.GetValue(currentCombat);
+        int finalDefense = DefenseValue.GetValue(currentCombat);
 
         foreach (CombatModifier modifierModel in currentCombat.CombatModifiers)
         {
-            finalDamage += modifierModel.OnDeffendModify(currentCombat);
+            finalDefense += modifierModel.OnDeffendModify(currentCombat);
         }
         foreach (CombatModifier modifierModel in currentCombat.TurnModifiers)
         {
-            finalDamage += modifierModel.OnDeffendModify(currentCombat);
+            finalDefense += modifierModel.OnDeffendModify(currentCombat);
         }
         // Flat bonuses come before multipliers, each multiplier step rounding: base 5, +3, x1.5
         // gives 12.
         foreach (CardModifier modifierModel in card.GetAllModifiers(currentCombat))
         {
-            finalDamage += modifierModel.DefendModifier(card);
+            finalDefense += modifierModel.DefendModifier(card);
         }
 
         foreach (CardModifier modifierModel in card.GetAllModifiers(currentCombat))
         {
-            finalDamage = Mathf.RoundToInt(finalDamage * modifierModel.DefendMultiplier(card));
+            finalDefense = Mathf.RoundToInt(finalDefense * modifierModel.DefendMultiplier(card));
         }
 
-        currentCombat.player.GainDefense(finalDamage);
+        currentCombat.player.GainDefense(finalDefense);
     }
 
     /// <summary>
@@ -46,27 +46,27 @@ public class DefendEffect : CardEffect
     /// </summary>
     public override string GetText(CombatInstance currentCombat, Card card)
     {
-        int finalDamage = DefenseValue.GetValue(currentCombat);
+        int finalDefense = DefenseValue.GetValue(currentCombat);
 
         foreach (CombatModifier modifierModel in currentCombat.CombatModifiers)
         {
-            finalDamage += modifierModel.OnDeffendModify(currentCombat);
+            finalDefense += modifierModel.OnDeffendModify(currentCombat);
         }
         foreach (CombatModifier modifierModel in currentCombat.TurnModifiers)
         {
-            finalDamage += modifierModel.OnDeffendModify(currentCombat);
+            finalDefense += modifierModel.OnDeffendModify(currentCombat);
         }
         foreach (CardModifier modifierModel in card.GetAllModifiers(currentCombat))
         {
-            finalDamage += modifierModel.DefendModifier(card);
+            finalDefense += modifierModel.DefendModifier(card);
         }
 
         foreach (CardModifier modifierModel in card.GetAllModifiers(currentCombat))
         {
-            finalDamage = Mathf.RoundToInt(finalDamage * modifierModel.DefendMultiplier(card));
+            finalDefense = Mathf.RoundToInt(finalDefense * modifierModel.DefendMultiplier(card));
         }
 
-        return "Defend " + finalDamage;
+        return "Defend " + finalDefense;
     }
 
     /// <summary>
@@ -74,19 +74,19 @@ public class DefendEffect : CardEffect
     /// </summary>
     public override string GetText(Card card)
     {
-        int finalDamage = DefenseValue.GetValue();
+        int finalDefense = DefenseValue.GetValue();
 
         foreach (CardModifier modifierModel in card.GetAllModifiersOutsideCombat())
         {
-            finalDamage += modifierModel.DefendModifier(card);
+            finalDefense += modifierModel.DefendModifier(card);
         }
 
         foreach (CardModifier modifierModel in card.GetAllModifiersOutsideCombat())
         {
-            finalDamage = Mathf.RoundToInt(finalDamage * modifierModel.DefendMultiplier(card));
+            finalDefense = Mathf.RoundToInt(finalDefense * modifierModel.DefendMultiplier(card));
         }
 
-        return "Defend " + DefenseValue.GetText(finalDamage);
+        return "Defend " + DefenseValue.GetText(finalDefense);
     }
 
     public override bool RequiresTarget()
